@@ -66,7 +66,7 @@ public class CanvasButtons : MonoBehaviour {
 		daimondStyle.fontSize=(int)(Screen.width*0.08f);
 		XpStyle.fontSize=(int)(Screen.width*0.1f);
 		XPtextStyle.fontSize=(int)(Screen.width*0.05f);
-		if(PlayerPrefs.GetInt("mute volume")==0){
+		if(PlayerPrefs.GetInt("soundOff")==0){
 
 			soundBtn.normal.background=Resources.Load ("volume") as Texture2D;
 		}

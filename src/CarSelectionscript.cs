@@ -16,6 +16,7 @@ public class CarSelectionscript : MonoBehaviour
     {
         sound.GetComponent<AudioSource>();
         backbutton.SetActive(false);
+        x = 0;
     }
     public void next()
     {

@@ -173,13 +173,13 @@ public class GUIManagerScript : MonoBehaviour {
 			}
 			else{
 				GUI.TextField(new Rect(Screen.width*0.25f,Screen.width*0.1f,Screen.width*0.5f,Screen.height*-0.01f),"Goal Accomplished" ,style);
-				// Advances "stage" from 0 up to 10. A completion at stage 10 wraps it to 0 and
-				// raises ExperirnceLevel by one, so each level spans eleven stage values.
+				// Advances "stage" from 0 up to 9. A completion at stage 9 wraps it to 0 and
+				// raises ExperirnceLevel by one, so each level spans ten stage values.
 				if(onetime == true){
 					// The key joins level, "stage" and stage index. For example, level 1 and stage
 					// 3 give "1stage3".
 					PlayerPrefs.SetInt(string.Empty + PlayerPrefs.GetInt("ExperirnceLevel") + "stage" + (int) gamemanager.stageLevel , 1);
-					if(PlayerPrefs.GetInt("stage") <= 9)
+					if(PlayerPrefs.GetInt("stage") < 9)
 						PlayerPrefs.SetInt("stage",PlayerPrefs.GetInt("stage") + 1);
 					else{
 						PlayerPrefs.SetInt("stage",0);

@@ -158,6 +158,28 @@ public class powerUpsTrigger : MonoBehaviour
 				source.PlayOneShot(big_footclip);
 			}
 			
+			// A vehicle is hit only while a power-up is on; it is counted for the goals and destroyed.
+			if(other.name.Contains("police") && (truck || turbo || shield))
+			{
+				Destroy(other.gameObject);
+				if(truck)
+					truchHitPolice ++;
+				if(turbo || shield)
+					policeCar ++;
+				source.PlayOneShot(policeclip);
+			}
+			if((other.name.Contains("taxi") || other.name.Contains("traffic")) && (truck || turbo || shield))
+			{
+				Destroy(other.gameObject);
+				if(turbo)
+					turboInc ++;
+				if(shield)
+					shieldInc ++;
+				if(truck)
+					truckHitCars ++;
+				source.PlayOneShot(other.name.Contains("taxi") ? taxiclip : hitCarclip);
+			}
+			
 			if(other.gameObject.tag == "startpoint")
 			{
 				if(isfirsttime)
