@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts as a new run of the example: its own PlayerPrefs file, the levels registered.
-public abstract class Game
+public abstract class Game : IDisposable
 {
 	protected Game()
 	{
@@ -18,6 +18,11 @@ public abstract class Game
 		CarSelectionscript.x = 0;
 		Engine.quit = false;
 		Levels.Register();
+	}
+
+	public void Dispose()
+	{
+		File.Delete(PlayerPrefs.path);
 	}
 
 	protected static void Wait(float seconds)
