@@ -66,8 +66,9 @@ namespace UnityEngine
 				Load();
 			key = pendingKey;
 			pendingKey = null;
-			List<MonoBehaviour> behaviours = Behaviours();
-			List<Rigidbody> bodies = All().ConvertAll(gameObject => gameObject.GetComponent<Rigidbody>());
+			List<GameObject> all = All();
+			List<MonoBehaviour> behaviours = Behaviours(all);
+			List<Rigidbody> bodies = all.ConvertAll(gameObject => gameObject.GetComponent<Rigidbody>());
 			foreach (MonoBehaviour behaviour in behaviours)
 			{
 				if (!behaviour.started && Runs(behaviour))
@@ -145,10 +146,10 @@ namespace UnityEngine
 			}
 		}
 
-		static List<MonoBehaviour> Behaviours()
+		static List<MonoBehaviour> Behaviours(List<GameObject> all)
 		{
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject gameObject in All())
+			foreach (GameObject gameObject in all)
 			{
 				foreach (Component component in gameObject.components)
 				{
@@ -162,7 +163,7 @@ namespace UnityEngine
 		// Sends OnApplicationPause or OnApplicationQuit to the level's running behaviours.
 		public static void Broadcast(string method, params object[] args)
 		{
-			Broadcast(Behaviours(), method, args);
+			Broadcast(Behaviours(All()), method, args);
 		}
 
 		// Two objects meet: each one's behaviours get OnTriggerEnter with the other's collider.
