@@ -4,7 +4,7 @@ public class CameraScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	if (PlayerPrefs.GetInt ("soundOff") == 0) {
+	if (PlayerPrefs.GetInt ("soundOff") == 1) {
 			transform.GetComponent<AudioListener>().enabled = false;
 		} 
 		else {

@@ -67,7 +67,7 @@ public class CarSelectionscript : MonoBehaviour
             car1.SetActive(true);
 
             nextbutton.SetActive(true);
-            backbutton.SetActive(true);
+            backbutton.SetActive(false);
            x = 0;
         }
         else if(car3.activeInHierarchy)

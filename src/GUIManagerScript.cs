@@ -40,8 +40,8 @@ public class GUIManagerScript : MonoBehaviour {
 	// Update is called once per frame
 
 	void Update () {
-		// Any pause through timeScale 0 also pauses audio. The resume button turns audio back on
-		// unless muted.
+		// Any pause through timeScale 0 also pauses audio. The resume button and Escape turn audio
+		// back on unless muted.
 		if (Time.timeScale == 0f) {
 			AudioListener.pause = true;
 		}
@@ -57,7 +57,9 @@ public class GUIManagerScript : MonoBehaviour {
 				gamemanager.gamepaused = true;}
 			else{ 
 				Time.timeScale = 1F;
-				gamemanager.gamepaused = false;}
+				gamemanager.gamepaused = false;
+				if(CanvasButtons.ismute == false)
+					AudioListener.pause = false;}
 		}
 		
 		

@@ -97,7 +97,7 @@ public class powerUpsTrigger : MonoBehaviour
 				magnetFx.active = true;
 				magnet = true;
 				StopCoroutine("MagnetRoutine");
-				StartCoroutine(MagnetRoutine(5));
+				StartCoroutine("MagnetRoutine", 5);
                                 source.PlayOneShot(magnetclip);
 			}
 			if(other.name.Contains("turbo"))
@@ -117,7 +117,7 @@ public class powerUpsTrigger : MonoBehaviour
 					NosTime = Time.timeSinceLevelLoad+10;
 					StopCoroutine("TurboRoutine");
 					GetComponent<PlayerControll>().speed = 75;
-					StartCoroutine(TurboRoutine(10));
+					StartCoroutine("TurboRoutine", 10);
 					source.PlayOneShot(turboclip);
 				}
 			}
@@ -129,7 +129,7 @@ public class powerUpsTrigger : MonoBehaviour
 				sheildFx.active = true;
 				shield = true;
 				StopCoroutine("ShieldRoutine");
-				StartCoroutine(ShieldRoutine(5));
+				StartCoroutine("ShieldRoutine", 5);
 				source.PlayOneShot(shieldclip);
 			}
 			if(other.name.Contains("money"))

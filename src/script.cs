@@ -21,7 +21,7 @@ public void next()
 		
 		if (car1.activeInHierarchy)
 		{
-			x =1;
+			x =2;
 			backbutton.SetActive(true);
 			car1.SetActive(false);
 			car2.SetActive(true);
@@ -29,7 +29,7 @@ public void next()
 			}
 			else if(car2.activeInHierarchy)
 			{
-				x = 2;
+				x = 3;
 				backbutton.SetActive(true);
 				car2.SetActive(false);
 				car3.SetActive(true);
@@ -61,7 +61,7 @@ public void back()
 						  car2.SetActive(false );
 						  car1.SetActive(true);
 						  nextbutton.SetActive(true);
-						  backbutton.SetActive(true);
+						  backbutton.SetActive(false);
 						  x=1;
 					}
 			else 

@@ -18,7 +18,7 @@ namespace UnityEngine
 		static KeyCode? pendingKey;
 		static string pendingTap;
 		internal static List<Call> invokes = new List<Call>();
-		static List<Routine> routines = new List<Routine>();
+		internal static List<Routine> routines = new List<Routine>();
 
 		internal class Call
 		{
@@ -30,6 +30,7 @@ namespace UnityEngine
 		internal class Routine
 		{
 			public MonoBehaviour owner;
+			public string name;
 			public IEnumerator body;
 			public double at;
 		}
@@ -96,9 +97,8 @@ namespace UnityEngine
 			}
 			foreach (Routine routine in routines.ToArray())
 			{
-				if (routine.at <= time && Runs(routine.owner))
+				if (routine.at <= time && Runs(routine.owner) && routines.Remove(routine))
 				{
-					routines.Remove(routine);
 					Resume(routine);
 				}
 			}

@@ -230,9 +230,17 @@ namespace UnityEngine
 			Engine.Resume(new Engine.Routine { owner = this, body = routine });
 		}
 
+		// Starts the routine by name, so that StopCoroutine can stop it by the same name.
+		public void StartCoroutine(string methodName, object value)
+		{
+			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+			Engine.Resume(new Engine.Routine { owner = this, name = methodName, body = (IEnumerator) method.Invoke(this, new object[] { value }) });
+		}
+
 		// Stops only coroutines started by that name; StartCoroutine(IEnumerator) gives none a name.
 		public void StopCoroutine(string methodName)
 		{
+			Engine.routines.RemoveAll(routine => routine.owner == this && routine.name == methodName);
 		}
 
 		public static void print(object message)

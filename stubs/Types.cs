@@ -126,7 +126,12 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public void Play() { }
+		public bool isPlaying { get; private set; }
+
+		public void Play()
+		{
+			isPlaying = true;
+		}
 
 		public void PlayOneShot(AudioClip clip) { }
 	}

@@ -47,11 +47,14 @@ public class MenuTests : Game
 		Assert.True(AudioListener.pause);
 		Load(1);
 		Assert.False(Find<CameraScript>().GetComponent<AudioListener>().enabled);
+		Assert.False(Find<CameraScript>().audio.isPlaying);
 		CanvasButtons menu = Menu();
 		Tap("soundBtn");
 		Assert.Equal(0, PlayerPrefs.GetInt("soundOff"));
 		Assert.False(AudioListener.pause);
 		Assert.Equal("volume", menu.soundBtn.normal.background.name);
+		Load(1);
+		Assert.True(Find<CameraScript>().audio.isPlaying);
 	}
 
 	[Fact]
@@ -152,6 +155,24 @@ public class MenuTests : Game
 		showroom.back();
 		Assert.Equal(1, CarSelectionscript.x);
 		Assert.True(showroom.car2.activeSelf && showroom.nextbutton.activeSelf);
+	}
+
+	[Fact]
+	public void OlderCarSelectorSelectsTheShownCar()
+	{
+		script selector = new GameObject("selector").AddComponent<script>();
+		selector.car1 = new GameObject("car1");
+		selector.car2 = new GameObject("car2");
+		selector.car3 = new GameObject("car3");
+		selector.nextbutton = new GameObject("nextbutton");
+		selector.backbutton = new GameObject("backbutton");
+		selector.car2.SetActive(false);
+		selector.car3.SetActive(false);
+		selector.next();
+		Assert.Equal(2, script.x);
+		selector.next();
+		Assert.Equal(3, script.x);
+		Assert.True(selector.car3.activeSelf);
 	}
 
 	[Fact]

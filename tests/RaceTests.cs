@@ -73,7 +73,12 @@ public class RaceTests : Game
 		Meet("shield");
 		Assert.True(powerUpsTrigger.magnet && powerUpsTrigger.shield);
 		Assert.True(Vector3.Distance(coin.transform.position, Car.position) < distance - 1f);
-		Wait(5f);
+		Wait(3f);
+		Meet("magnet");
+		Meet("shield");
+		Wait(3f);
+		Assert.True(powerUpsTrigger.magnet && powerUpsTrigger.shield);
+		Wait(2.1f);
 		Assert.False(powerUpsTrigger.magnet || powerUpsTrigger.shield);
 	}
 
@@ -88,6 +93,8 @@ public class RaceTests : Game
 		Meet("turbo");
 		Assert.True(powerUpsTrigger.turbo);
 		Assert.Equal(75f, Car.rigidbody.velocity.z);
+		Wait(5f);
+		Meet("turbo");
 		Wait(9.8f);
 		Assert.True(powerUpsTrigger.turbo);
 		Wait(0.3f);
@@ -198,6 +205,9 @@ public class RaceTests : Game
 		Tap("resumeBtn");
 		Assert.False(gamemanager.gamepaused);
 		Assert.Equal(1f, Time.timeScale);
+		Escape();
+		Escape();
+		Assert.False(gamemanager.gamepaused || AudioListener.pause);
 		Tap("pauseBtnTex");
 		Tap("restartBtn");
 		Wait(1f);
