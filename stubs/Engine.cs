@@ -98,9 +98,7 @@ namespace UnityEngine
 			foreach (Routine routine in routines.ToArray())
 			{
 				if (routine.at <= time && Runs(routine.owner) && routines.Remove(routine))
-				{
 					Resume(routine);
-				}
 			}
 			GUI.pass = new List<string>();
 			GUI.tap = pendingTap;
@@ -177,11 +175,13 @@ namespace UnityEngine
 				Send(component, "OnTriggerEnter", firstCollider);
 		}
 
-		internal static void Send(Component target, string method, params object[] args)
+		// Calls the method if the target has it and gives back what it returns.
+		internal static object Send(Component target, string method, params object[] args)
 		{
 			MethodInfo found = target.GetType().GetMethod(method, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-			if (found != null)
-				found.Invoke(target, BindingFlags.DoNotWrapExceptions, null, found.GetParameters().Length == 0 ? null : args, null);
+			if (found == null)
+				return null;
+			return found.Invoke(target, BindingFlags.DoNotWrapExceptions, null, found.GetParameters().Length == 0 ? null : args, null);
 		}
 	}
 }

@@ -233,8 +233,7 @@ namespace UnityEngine
 		// Starts the routine by name, so that StopCoroutine can stop it by the same name.
 		public void StartCoroutine(string methodName, object value)
 		{
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
-			Engine.Resume(new Engine.Routine { owner = this, name = methodName, body = (IEnumerator) method.Invoke(this, new object[] { value }) });
+			Engine.Resume(new Engine.Routine { owner = this, name = methodName, body = (IEnumerator) Engine.Send(this, methodName, value) });
 		}
 
 		// Stops only coroutines started by that name; StartCoroutine(IEnumerator) gives none a name.
