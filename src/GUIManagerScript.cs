@@ -73,7 +73,7 @@ public class GUIManagerScript : MonoBehaviour {
 			string goal = string.Empty;
 			// Each target is the base field times (ExperirnceLevel + 1). For example, coins = 50
 			// at level 2 needs 150. A stage index outside 0..9 leaves stage and goal empty.
-			switch ((int) gamemanager.stageLevel)
+			switch (gamemanager.stageLevel)
 			{
 				case 0:
 				{
@@ -180,7 +180,7 @@ public class GUIManagerScript : MonoBehaviour {
 				if(onetime == true){
 					// The key joins level, "stage" and stage index. For example, level 1 and stage
 					// 3 give "1stage3".
-					PlayerPrefs.SetInt(string.Empty + PlayerPrefs.GetInt("ExperirnceLevel") + "stage" + (int) gamemanager.stageLevel , 1);
+					PlayerPrefs.SetInt(string.Empty + PlayerPrefs.GetInt("ExperirnceLevel") + "stage" + gamemanager.stageLevel , 1);
 					if(PlayerPrefs.GetInt("stage") < 9)
 						PlayerPrefs.SetInt("stage",PlayerPrefs.GetInt("stage") + 1);
 					else{
